@@ -45,10 +45,10 @@ namespace LORLEVEX
         {
             try
             {
-                // AsEnumerable also yields the section itself and any nested parents, which have
-                // null values; the filter drops them along with empty entries.
+                // The section's own children in key order; nested sections have null values, and
+                // the filter drops them along with empty entries.
                 return Configuration.GetSection(arrName)
-                .AsEnumerable()
+                .GetChildren()
                 .Select(pair => pair.Value)
                 .Where(x => !string.IsNullOrEmpty(x))
                 .ToList();

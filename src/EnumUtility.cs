@@ -15,11 +15,9 @@ namespace LORLEVEX
             if (e is Enum)
             {
                 Type type = e.GetType();
-                // Casting each value to int would fail for enums whose underlying type cannot
-                // convert to int.
-                foreach (int val in Enum.GetValues(type))  //retrieving all values in the Enum
+                foreach (Enum val in Enum.GetValues(type))  //retrieving all values in the Enum
                 {
-                    if (val == e.ToInt32(CultureInfo.InvariantCulture))
+                    if (val.Equals(e))
                     {
 
                         // The member is found by name, so aliased values that share a number

@@ -45,11 +45,15 @@ namespace LORLEVEX
             try
             {
                 char[] pidArray = pid.ToCharArray();
+                // A person ID is exactly 13 digits.
+                if (pidArray.Length != 13 || !pidArray.All(char.IsAsciiDigit))
+                {
+                    return false;
+                }
                 int total = 0;
                 int temI = 13;
                 int sum = 0;
                 int lastDigit = 0;
-                // Non-digit characters parse as zero instead of failing.
                 for (int i = 0; i < (pidArray.Length - 1); i++)
                 {
                     int tem = 0;
@@ -59,8 +63,6 @@ namespace LORLEVEX
                 }
                 sum = total % 11;
                 int lastNumber = (11 - sum) % 10;
-                // Inputs shorter than 13 characters throw here and return false; longer inputs
-                // weight every character but the last, yet compare against index 12.
                 int.TryParse(pidArray[12].ToString(), out lastDigit);
                 if (lastNumber != lastDigit)
                 {
@@ -115,9 +117,8 @@ namespace LORLEVEX
         {
             using (MD5 md5 = MD5.Create())
             {
-                // ASCII encoding maps non-ASCII characters to '?', so distinct inputs can hash
-                // alike; null input throws.
-                byte[] inputBytes = System.Text.Encoding.ASCII.GetBytes(data);
+                // Hashes the UTF-8 bytes; null input throws.
+                byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(data);
                 byte[] hash = md5.ComputeHash(inputBytes);
 
                 // Convert the byte array to hexadecimal string
