@@ -51,18 +51,18 @@ namespace LORLEVEX
                     return false;
                 }
                 int total = 0;
-                int temI = 13;
-                int sum = 0;
+                int weight = 13;
+                int remainder = 0;
                 int lastDigit = 0;
                 for (int i = 0; i < (pidArray.Length - 1); i++)
                 {
-                    int tem = 0;
-                    int.TryParse(pidArray[i].ToString(), out tem);
-                    total = total + (tem * temI);
-                    temI = temI - 1;
+                    int digit = 0;
+                    int.TryParse(pidArray[i].ToString(), out digit);
+                    total = total + (digit * weight);
+                    weight = weight - 1;
                 }
-                sum = total % 11;
-                int lastNumber = (11 - sum) % 10;
+                remainder = total % 11;
+                int lastNumber = (11 - remainder) % 10;
                 int.TryParse(pidArray[12].ToString(), out lastDigit);
                 if (lastNumber != lastDigit)
                 {
