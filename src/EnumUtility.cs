@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;  //used for "description" attribute 
-using System.Globalization;
 using System.Linq;
 
 namespace LORLEVEX
